@@ -39,34 +39,32 @@ namespace Riss.Devices
         /// </summary>
         public int Open()
         {
+            var client = new TcpClient();
             try
             {
-                var client = new TcpClient();
                 IAsyncResult connecting = client.BeginConnect(device.IpAddress, device.IpPort, null, null);
-                if (!connecting.AsyncWaitHandle.WaitOne(TimeoutMilliseconds))
+                if (connecting.AsyncWaitHandle.WaitOne(TimeoutMilliseconds))
                 {
-                    client.Close();
-                    return 0;
+                    client.EndConnect(connecting);
+                    client.ReceiveTimeout = TimeoutMilliseconds;
+                    client.SendTimeout = TimeoutMilliseconds;
+                    var stream = client.GetStream();
+                    var newReader = new StreamReader(stream);
+                    var newWriter = new StreamWriter(stream) { AutoFlush = true, NewLine = "\n" };
+                    if (Ask(newReader, newWriter, "LOGIN " + device.DN + " " + device.Password) == "OK")
+                    {
+                        reader = newReader;
+                        writer = newWriter;
+                        return 1;
+                    }
                 }
-                client.EndConnect(connecting);
-                client.ReceiveTimeout = TimeoutMilliseconds;
-                client.SendTimeout = TimeoutMilliseconds;
-                var stream = client.GetStream();
-                var newReader = new StreamReader(stream);
-                var newWriter = new StreamWriter(stream) { AutoFlush = true, NewLine = "\n" };
-                if (Ask(newReader, newWriter, "LOGIN " + device.DN + " " + device.Password) != "OK")
-                {
-                    client.Close();
-                    return 0;
-                }
-                reader = newReader;
-                writer = newWriter;
-                return 1;
             }
             catch (Exception)
             {
-                return 0;
+                // Refused, reset or timed out: the connection is not open.
             }
+            client.Close();
+            return 0;
         }
 
         /// <summary>
