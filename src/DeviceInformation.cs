@@ -44,9 +44,9 @@ namespace GirisKontrol
         public DeviceInformation()
         {
             InitializeComponent();
-            // The path is relative to the working directory, and the reader is opened outside the
-            // try, so a missing file throws out of the constructor.
-            using (var sr = new System.IO.StreamReader("cihazlar.txt"))
+            // The path is relative to the working directory; a missing file leaves the list empty.
+            using (var sr = System.IO.File.Exists("cihazlar.txt")
+                ? new System.IO.StreamReader("cihazlar.txt") : System.IO.StreamReader.Null)
             {
                 try
                 {
@@ -54,9 +54,12 @@ namespace GirisKontrol
                     for (strLine = sr.ReadLine(); strLine != null; strLine = sr.ReadLine())
                     {
                         // Each line needs at least three comma-separated fields; only the first
-                        // three are kept. A shorter line throws inside the try, which ends loading
-                        // but keeps the entries already added.
+                        // three are kept. A shorter line, such as a blank one, is skipped.
                         string[] ggg = strLine.Split(',');
+                        if (ggg.Length < 3)
+                        {
+                            continue;
+                        }
 
                         cmbox_devices.Items.Add(ggg[0] + "," + ggg[1] + "," + ggg[2]);
                     }
@@ -94,6 +97,7 @@ namespace GirisKontrol
                     this.device.ConnectionModel = 5;
                     this.device.DN = Convert.ToInt32(ggggg[0]);
                     this.device.Password = ggggg[2];
+                    this.deviceConnection?.Close();
                     this.deviceConnection = DeviceConnection.CreateConnection(ref device);
 
                     device.IpAddress = ggggg[1].Trim();
@@ -111,15 +115,16 @@ namespace GirisKontrol
                     {
                         MessageBox.Show("Connect Device Fail" + ggggg[1] + "Hatali", "Prompt",
                             MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return;
                     }
 
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
-                // This call does not depend on Open succeeding; an exception here goes to the
-                // outer catch.
+                // Reached only after Open succeeded; an exception here goes to the outer catch.
                 bool success = deviceConnection.GetProperty(DeviceProperty.DevicePropertyRecord, Info, ref device, ref PlatformInfo);
 
                 if (success)
@@ -165,6 +170,10 @@ namespace GirisKontrol
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                this.deviceConnection?.Close();
             }
             base.Dispose(disposing);
         }

@@ -13,6 +13,7 @@ namespace Riss.Devices
         #region Private Properties
         private const int TimeoutMilliseconds = 3000;
         private readonly Device device;
+        private TcpClient client;
         private StreamReader reader;
         private StreamWriter writer;
         #endregion Private Properties
@@ -53,6 +54,7 @@ namespace Riss.Devices
                     var newWriter = new StreamWriter(stream) { AutoFlush = true, NewLine = "\n" };
                     if (Ask(newReader, newWriter, "LOGIN " + device.DN + " " + device.Password) == "OK")
                     {
+                        this.client = client;
                         reader = newReader;
                         writer = newWriter;
                         return 1;
@@ -91,6 +93,16 @@ namespace Riss.Devices
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Ends the connection that Open made; GetProperty fails after it.
+        /// </summary>
+        public void Close()
+        {
+            client?.Close();
+            client = null;
+            writer = null;
         }
 
         #endregion Public Methods

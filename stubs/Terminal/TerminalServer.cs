@@ -12,6 +12,14 @@ namespace Terminal
     {
         #region Public Properties
         public const int Port = 5500;
+
+        /// <summary>
+        /// The connections that clients have not closed yet.
+        /// </summary>
+        public int OpenConnections
+        {
+            get { return Volatile.Read(ref openConnections); }
+        }
         #endregion Public Properties
 
         #region Private Properties
@@ -19,6 +27,7 @@ namespace Terminal
         private readonly int dn;
         private readonly string password;
         private readonly uint[] counts;
+        private int openConnections;
         #endregion Private Properties
 
         #region Constructors
@@ -67,6 +76,7 @@ namespace Terminal
 
         private void Serve(TcpClient client)
         {
+            Interlocked.Increment(ref openConnections);
             using (client)
             {
                 try
@@ -100,6 +110,10 @@ namespace Terminal
                 catch (IOException)
                 {
                     // The client went away.
+                }
+                finally
+                {
+                    Interlocked.Decrement(ref openConnections);
                 }
             }
         }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Threading;
 using System.Windows.Forms;
 using Terminal;
 using Xunit;
@@ -35,20 +36,20 @@ namespace GirisKontrol.Tests
 
         #region Tests
         [Fact]
-        public void Start_ListsDevicesUpToTheFirstShortLine()
+        public void Start_ListsDevicesSkippingShortLines()
         {
-            File.WriteAllText("cihazlar.txt", "1,127.0.0.1,0\n2,127.0.0.2,1234,extra\n3,127.0.0.3\n4,127.0.0.4,9\n");
+            File.WriteAllText("cihazlar.txt", "1,127.0.0.1,0\n2,127.0.0.2,1234,extra\n\n3,127.0.0.3\n4,127.0.0.4,9\n");
 
             using (var form = new DeviceInformation())
             {
                 var devices = (ComboBox)form.Controls.Find("cmbox_devices", true)[0];
-                Assert.Equal(new object[] { "1,127.0.0.1,0", "2,127.0.0.2,1234" }, devices.Items.Cast<object>());
+                Assert.Equal(new object[] { "1,127.0.0.1,0", "2,127.0.0.2,1234", "4,127.0.0.4,9" }, devices.Items.Cast<object>());
                 Assert.NotNull(form.BackgroundImage);
             }
         }
 
         [Fact]
-        public void Get_FillsTheNineBoxesWithTheTerminalsCounts()
+        public void Get_FillsTheNineBoxesAndKeepsOneConnectionUntilDispose()
         {
             var terminal = new TerminalServer(IPAddress.Loopback, 7, "4321", new uint[] { 11, 12, 13, 14, 15, 16, 17, 18, 19 });
             terminal.Start();
@@ -59,7 +60,10 @@ namespace GirisKontrol.Tests
                 {
                     form.Show();
                     ((ComboBox)form.Controls.Find("cmbox_devices", true)[0]).SelectedIndex = 0;
-                    ((Button)form.Controls.Find("btn_SystemGet", true)[0]).PerformClick();
+                    var get = (Button)form.Controls.Find("btn_SystemGet", true)[0];
+                    get.PerformClick();
+                    get.PerformClick();
+                    Assert.True(SpinWait.SpinUntil(() => terminal.OpenConnections == 1, 3000));
 
                     string[] boxes = { "txt_UserCount", "txt_AdminCount", "txt_FingerCount", "txt_CardCount", "txt_PwdCount",
                         "txt_ManageCount", "txt_ExitCount", "txt_HisManageCount", "txt_HisExitCount" };
@@ -68,6 +72,7 @@ namespace GirisKontrol.Tests
                         Assert.Equal((11 + i).ToString(), form.Controls.Find(boxes[i], true)[0].Text);
                     }
                 }
+                Assert.True(SpinWait.SpinUntil(() => terminal.OpenConnections == 0, 3000));
             }
             finally
             {
