@@ -55,13 +55,13 @@ namespace GirisKontrol
                     {
                         // Each line needs at least three comma-separated fields; only the first
                         // three are kept. A shorter line, such as a blank one, is skipped.
-                        string[] ggg = strLine.Split(',');
-                        if (ggg.Length < 3)
+                        string[] fields = strLine.Split(',');
+                        if (fields.Length < 3)
                         {
                             continue;
                         }
 
-                        cmbox_devices.Items.Add(ggg[0] + "," + ggg[1] + "," + ggg[2]);
+                        cmbox_devices.Items.Add(fields[0] + "," + fields[1] + "," + fields[2]);
                     }
                 }
                 catch
@@ -89,18 +89,18 @@ namespace GirisKontrol
 
                 // Fields are device number, IP address and password, in the order the constructor
                 // stored them.
-                string[] ggggg = yazi.Split(',');
+                string[] fields = yazi.Split(',');
                 try
                 {
                     this.device = new Device();
                     this.device.Model = "ZDC2911";
                     this.device.ConnectionModel = 5;
-                    this.device.DN = Convert.ToInt32(ggggg[0]);
-                    this.device.Password = ggggg[2];
+                    this.device.DN = Convert.ToInt32(fields[0]);
+                    this.device.Password = fields[2];
                     this.deviceConnection?.Close();
                     this.deviceConnection = DeviceConnection.CreateConnection(ref device);
 
-                    device.IpAddress = ggggg[1].Trim();
+                    device.IpAddress = fields[1].Trim();
                     // Every terminal is reached on this fixed port; the file supplies no port.
                     device.IpPort = 5500;
                     device.CommunicationType = CommunicationType.TCP;
@@ -113,7 +113,7 @@ namespace GirisKontrol
                     }
                     else
                     {
-                        MessageBox.Show("Connect Device Fail" + ggggg[1] + "Hatali", "Prompt",
+                        MessageBox.Show("Connect Device Fail" + fields[1] + "Hatali", "Prompt",
                             MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
