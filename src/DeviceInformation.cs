@@ -79,10 +79,9 @@ namespace GirisKontrol
             try
             {
                 object Info = new object();
-                object PlatformInfo = new object();
                 // Passed by ref and cast to uint[] after a successful read, so the library
                 // replaces this value.
-                PlatformInfo = 1L;
+                object PlatformInfo = 1L;
 
                 // Throws when nothing is selected; the outer catch shows the message.
                 string yazi = cmbox_devices.SelectedItem.ToString();
